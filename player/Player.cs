@@ -42,7 +42,7 @@ public static class Player {
 			Engine.Frame();
 			return true;
 		case "drag":
-			Drag(Find(words[1]), At(words[2], words[3]), words.Length > 4 ? int.Parse(words[4]) : 30);
+			Drag(Find(words[1]), At(words[2], words[3]), words.Length > 4 ? int.Parse(words[4]) : 30, words.Length > 5 ? int.Parse(words[5]) : 0);
 			return true;
 		case "tap":
 			Engine.mouse = Camera.main.WorldToScreenPoint(At(words[1], words[2]));
@@ -50,8 +50,11 @@ public static class Player {
 			Engine.Frame();
 			return true;
 		case "key":
-			Engine.key = Enum.Parse<KeyCode>(words[1]);
-			Engine.Frame();
+			for (int i = 1, frames = words.Length > 2 ? int.Parse(words[2]) : 1; i <= frames && !Engine.quit; i++) {
+				Engine.key = Enum.Parse<KeyCode>(words[1]);
+				Engine.keyDown = i == 1;
+				Engine.Frame();
+			}
 			return true;
 		case "hit":
 			var target = Find(words[1]);
@@ -74,14 +77,15 @@ public static class Player {
 
 	static Vector3 At(string x, string y) => new Vector3(float.Parse(x), float.Parse(y));
 
-	/// <summary>Presses on the object, moves the mouse from there to the point, a drag message each frame, and releases.</summary>
-	static void Drag(GameObject target, Vector3 to, int frames) {
+	/// <summary>Presses on the object, moves the mouse from there to the point, a drag message each frame, holds it still there
+	/// for hold frames, and releases.</summary>
+	static void Drag(GameObject target, Vector3 to, int frames, int hold) {
 		var from = target.transform.position;
 		Engine.mouse = Camera.main.WorldToScreenPoint(from);
 		Engine.mouseDown = true;
 		Engine.Frame("OnMouseDown", target);
-		for (int i = 1; i <= frames; i++) {
-			Engine.mouse = Camera.main.WorldToScreenPoint(Vector3.Lerp(from, to, (float)i / frames));
+		for (int i = 1; i <= frames + hold; i++) {
+			Engine.mouse = Camera.main.WorldToScreenPoint(Vector3.Lerp(from, to, (float)Math.Min(i, frames) / frames));
 			Engine.Frame("OnMouseDrag", target);
 		}
 		Engine.Frame("OnMouseUp", target);

@@ -51,7 +51,9 @@ public class Drag : MonoBehaviour
 	{
         Vector3 mouse = new Vector3 (Input.mousePosition.x, Input.mousePosition.y, screenPoint.z);
         Vector3 chichi = Camera.main.ScreenToWorldPoint (mouse) + offset;
-        transform.position = chichi;
+        // Written only when it moves, so hasChanged below tells a still spoon from a stirring one.
+        if (transform.position != chichi)
+            transform.position = chichi;
         if(ActionMoveEvent != null){
             ActionMoveEvent();
         }
@@ -301,11 +303,9 @@ public class Drag : MonoBehaviour
             // Drawn at sorting order 5 so the spoon stays in front of the bowl sprites while it is
             // dragged.
             gameObject.GetComponent<Renderer>().sortingOrder = 5;
-            // Passing the left limit moves the spoon to -0.87 and not to the limit itself, so it
-            // jumps inward instead of sliding along the edge.
             if(gameObject.transform.position.x < -1.178309){
                 // Assigning a Vector2 sets z to 0.
-                gameObject.transform.position = new Vector2(-0.87f,gameObject.transform.position.y);
+                gameObject.transform.position = new Vector2(-1.178309f,gameObject.transform.position.y);
             }
             if(gameObject.transform.position.x > 0.774677f){
                 gameObject.transform.position = new Vector2(0.774677f,gameObject.transform.position.y);

@@ -117,7 +117,7 @@ public class Main_Menu : MonoBehaviour {
 	void Update () 
 	{
 		// On Android the back button reports as Escape.
-		if (Input.GetKey(KeyCode.Escape)) 
+		if (Input.GetKeyDown(KeyCode.Escape)) 
 		{
 			Application.Quit();
 		}

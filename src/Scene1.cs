@@ -305,9 +305,9 @@ public class Scene1 : MonoBehaviour
 
 	void Update()
 	{
-		// GetKey is true on every frame the key is held, so a held Escape calls LoadScene again
-		// each frame until the scene changes.
-		if (Input.GetKey(KeyCode.Escape))
+		// GetKeyDown is true only on the frame the key goes down, so an Escape still held from the
+		// scene before does not go back again.
+		if (Input.GetKeyDown(KeyCode.Escape))
 		{ 
 			SceneManager.LoadScene(0);     
 		}

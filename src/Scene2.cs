@@ -151,7 +151,7 @@ public class Scene2 : MonoBehaviour
 	void Update()
 	{
 
-		if (Input.GetKey(KeyCode.Escape))
+		if (Input.GetKeyDown(KeyCode.Escape))
 		{ 
 			SceneManager.LoadScene(1);     
 		}

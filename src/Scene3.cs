@@ -83,7 +83,7 @@ public class Scene3 : MonoBehaviour
 	// Update is called once per frame
 	void Update () 
 	{
-		if (Input.GetKey (KeyCode.Escape)) 
+		if (Input.GetKeyDown (KeyCode.Escape)) 
 		{
 			// Mould is removed before going back so a copy carried across scenes does not pile up
 			// with the one the earlier scene holds.

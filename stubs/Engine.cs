@@ -29,10 +29,11 @@ namespace UnityEngine {
 		/// <summary>Builds scene n: the player's part.</summary>
 		public static Action<int> Build;
 		public static bool quit;
-		/// <summary>The input of the next frame: mouse in pixels, button pressed this frame, key held this frame.</summary>
+		/// <summary>The input of the next frame: mouse in pixels, button pressed this frame, key held this frame and whether it went down this frame.</summary>
 		public static Vector3 mouse;
 		public static bool mouseDown;
 		public static KeyCode? key;
+		public static bool keyDown;
 
 		static double time => frames / 60.0;
 
@@ -81,6 +82,7 @@ namespace UnityEngine {
 			}
 			frames++;
 			key = null;
+			keyDown = false;
 			mouseDown = false;
 		}
 

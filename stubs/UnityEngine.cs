@@ -251,6 +251,9 @@ namespace UnityEngine {
 
 		public static bool GetKey(KeyCode key) => Engine.key == key;
 
+		/// <summary>True on the frame the key goes down, not while it stays held.</summary>
+		public static bool GetKeyDown(KeyCode key) => Engine.key == key && Engine.keyDown;
+
 		public static bool GetMouseButtonDown(int button) => button == 0 && Engine.mouseDown;
 	}
 

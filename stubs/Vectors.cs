@@ -27,6 +27,14 @@ namespace UnityEngine {
 		public static Vector3 operator +(Vector3 a, Vector3 b) => new Vector3(a.x + b.x, a.y + b.y, a.z + b.z);
 		public static Vector3 operator -(Vector3 a, Vector3 b) => new Vector3(a.x - b.x, a.y - b.y, a.z - b.z);
 
+		/// <summary>Approximately equal: within 1e-5 of each other.</summary>
+		public static bool operator ==(Vector3 a, Vector3 b) {
+			var d = a - b;
+			return d.x * d.x + d.y * d.y + d.z * d.z < 1e-10f;
+		}
+
+		public static bool operator !=(Vector3 a, Vector3 b) => !(a == b);
+
 		public static Vector3 Lerp(Vector3 a, Vector3 b, float t) => new Vector3(a.x + (b.x - a.x) * t, a.y + (b.y - a.y) * t, a.z + (b.z - a.z) * t);
 
 		public override string ToString() => string.Format(CultureInfo.InvariantCulture, "({0:F2}, {1:F2}, {2:F2})", x, y, z);

@@ -74,7 +74,7 @@ public class GameTests {
 	public void EachIngredientPoursInTurnAndTheStirBringsNext() {
 		var printed = Play(1, "wait 1", "drag Powder 0 0", "wait 6", "drag Butterbg 0 0", "wait 5", "drag Sugar 0 0", "wait 4",
 			"drag Salt 0 0", "wait 4", "drag Flour 0 0", "wait 6", "drag Egg1 0 0", "wait 3", "show Egg1", "drag Milk 0 0", "wait 6",
-			"drag Spoon 0 0 60", "show Next", "drag Spoon 0 0 300", "wait 1", "show Next", "click Next", "wait 1");
+			"drag Spoon 0 0 60", "drag Spoon 0 0 40 300", "show Next", "drag Spoon 0 0 300", "wait 1", "show Next", "click Next", "wait 1");
 
 		InOrder(printed, "particles Particle_Flour", "particles Particle_Butter", "particles Particle_Sugar", "particles Particle_Salt",
 			"particles Particle_Flour1", "sound Egg_Sound", "Egg1 active=True position=(7.00, 1.30, 0.00) scale=(1.00, 1.00, 1.00) sprite=B-EGG-2",
@@ -92,10 +92,11 @@ public class GameTests {
 
 	[Fact]
 	public void TwoStirredBowlsOfColourShowNextAndLockTheirBottles() {
-		var printed = Play(2, "click C3", "wait 6", "drag Sp1 0 0 340", "show Mix_Color", "wait 1.5", "show Next", "click C3",
+		var printed = Play(2, "click C3", "wait 6", "drag Sp1 0 0 60 300", "show Mix_Color", "drag Sp1 0.5 0 300", "show Mix_Color", "wait 1.5", "show Next", "click C3",
 			"click C5", "wait 6", "drag Sp1 0 0 340", "wait 2", "show Next", "click Next", "wait 1");
 
-		InOrder(printed, "particles Particle_Drop", "Mix_Color active=True position=(0.00, -0.50, 0.00) scale=(1.00, 1.00, 1.00) sprite=G3 alpha=1.00",
+		InOrder(printed, "particles Particle_Drop", "Mix_Color active=True position=(0.00, -0.50, 0.00) scale=(1.00, 1.00, 1.00) sprite=G3 alpha=0.18",
+			"Mix_Color active=True position=(0.00, -0.50, 0.00) scale=(1.00, 1.00, 1.00) sprite=G3 alpha=1.00",
 			"Next active=True position=(8.00", "particles Particle_Drop", "Next active=True position=(4.34, 2.77", "scene 3");
 		Assert.Equal(2, Count(printed, "particles Particle_Drop"));
 		Assert.Equal(new[] { 0, 0, 1, 0, 1, 0, 0 }, new[] { Game.Color1, Game.Color2, Game.Color3, Game.Color4, Game.Color5, Game.Color6, Game.Color7 });
@@ -140,6 +141,9 @@ public class GameTests {
 		Assert.Contains("scene 1", Play(2, "key Escape"));
 		InOrder(Play(3, "key Escape", "show Mould"), "scene 2", "error: show Mould");
 		InOrder(Play(3, "call Scene3 Go_Next", "wait 1", "key Escape", "wait 1", "show Mould"), "scene 4", "scene 3", "Mould active=True position=(0.00, -0.50");
+		// A held Escape goes back one scene, not on through the scenes that load under it.
+		foreach (var (scene, beyond) in new[] { (1, "quit"), (2, "scene 0"), (3, "scene 1"), (4, "scene 2") })
+			Assert.DoesNotContain(beyond, Play(scene, "key Escape 10"));
 	}
 
 	[Fact]
