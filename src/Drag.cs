@@ -50,10 +50,10 @@ public class Drag : MonoBehaviour
 	void OnMouseDrag() 
 	{
         Vector3 mouse = new Vector3 (Input.mousePosition.x, Input.mousePosition.y, screenPoint.z);
-        Vector3 chichi = Camera.main.ScreenToWorldPoint (mouse) + offset;
+        Vector3 dragPosition = Camera.main.ScreenToWorldPoint (mouse) + offset;
         // Written only when it moves, so hasChanged below tells a still spoon from a stirring one.
-        if (transform.position != chichi)
-            transform.position = chichi;
+        if (transform.position != dragPosition)
+            transform.position = dragPosition;
         if(ActionMoveEvent != null){
             ActionMoveEvent();
         }
