@@ -282,7 +282,7 @@ public class Scene1 : MonoBehaviour
 	/// Runs once the stir clip finishes: the Drag component is removed so the spoon can no longer
 	/// be moved, the spoon slides away and the Next button tweens into view.
 	/// </summary>
-	void Next1(tk2dSpriteAnimator arg1, tk2dSpriteAnimationClip arg2)
+	void Next1(tk2dSpriteAnimator animator, tk2dSpriteAnimationClip clip)
 	{
 		GameObject.Find ("Particle_2").GetComponent<ParticleSystem> ().Play ();
 		Destroy (GameObject.Find ("Spoon").GetComponent<Drag> ());
