@@ -108,14 +108,14 @@ namespace UnityEngine {
 	/// <summary>Every write to position, scale, rotation or parent sets hasChanged.</summary>
 	public class Transform : Component {
 		Vector3 local, scale = new Vector3(1, 1, 1), euler;
-		Transform up;
+		Transform parentTransform;
 		internal readonly List<Transform> children = new List<Transform>();
 
 		public bool hasChanged { get; set; } = true;
 
 		public Vector3 position {
-			get => up == null ? local : up.position + local;
-			set => localPosition = up == null ? value : value - up.position;
+			get => parentTransform == null ? local : parentTransform.position + local;
+			set => localPosition = parentTransform == null ? value : value - parentTransform.position;
 		}
 
 		internal Vector3 localPosition {
@@ -144,12 +144,12 @@ namespace UnityEngine {
 
 		/// <summary>Keeps the world position, as the engine does.</summary>
 		public Transform parent {
-			get => up;
+			get => parentTransform;
 			set {
 				var world = position;
-				up?.children.Remove(this);
-				up = value;
-				up?.children.Add(this);
+				parentTransform?.children.Remove(this);
+				parentTransform = value;
+				parentTransform?.children.Add(this);
 				position = world;
 			}
 		}
