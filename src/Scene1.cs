@@ -33,8 +33,8 @@ public class Scene1 : MonoBehaviour
 	}
 	
 	/// <summary>
-	/// The non-coroutine Move_ and Play_ methods here are called by name from outside this file,
-	/// most likely from a button or drag handler.
+	/// The non-coroutine Move_ methods here are started by name from Drag, when an ingredient is
+	/// dragged into the bowl; Drag also calls Play_Animation while the spoon stirs.
 	/// </summary>
 	void Move_Powder()
 	{
